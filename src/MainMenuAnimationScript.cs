@@ -20,7 +20,7 @@ public class MainMenuAnimationScript : MonoBehaviour
 
     private void playAnimation()
     {
-        // HideAll is empty, so earlier images stay shown while the next one is turned on.
+        // Hides every image, so only the next one is shown.
         HideAll();
         if (currentImg == 1)
         {
@@ -46,7 +46,10 @@ public class MainMenuAnimationScript : MonoBehaviour
 
     private void HideAll()
     {
-     
+        img1.SetActive(false);
+        img2.SetActive(false);
+        img3.SetActive(false);
+        img4.SetActive(false);
     }
 
     // Update is called once per frame

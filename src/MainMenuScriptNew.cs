@@ -81,7 +81,7 @@ public class MainMenuScriptNew : MonoBehaviour
     {
         GameObject.Find("buttonclick").GetComponent<AudioSource>().Play();
         PlayerPrefs.SetInt("AlreadyRated", 1);
-        exit.SetBool("Close", true);
+        rate.SetBool("Close", true);
         // Removes the dialog after 0.7 s so the close animation can finish.
         Invoke("rateDia", 0.7f);
         MainMenuButtons.SetActive(true);

@@ -152,10 +152,8 @@ public class SpecialTaskScript : MonoBehaviour
             CnControls.SimpleJoystick.VerticalAxis.Value = 0;
             CnControls.SimpleJoystick._stickTransform.anchoredPosition = CnControls.SimpleJoystick._initialStickPosition;
         }
-        else if (othr.gameObject.tag == "Complete" && gameObject.tag == "ThirdPerson" || gameObject.tag == "Heli")
+        else if (othr.gameObject.tag == "Complete" && (gameObject.tag == "ThirdPerson" || gameObject.tag == "Heli"))
         {
-            // This branch also runs for any collider while this object is tagged Heli, because &&
-            // binds before ||.
             ListOfAssets[0].GetComponent<Rigidbody>().isKinematic = true;
             if (GameplayScript.gameCompleteBool == false)
             {

@@ -13,8 +13,8 @@ namespace UnitySampleAssets.Effects
         public Transform[] childs;
         public GameObject particles, particles1, PCamera, MCamera;
         /// <summary>
-        /// Static, so every instance shares it and each Update overwrites timeScale, including a
-        /// pause's 0.
+        /// Static, so every instance shares it; each Update sets timeScale from it unless the game is
+        /// paused.
         /// </summary>
         public static bool slowTimeMode = false;
         public float slowTime = 0.3f;
@@ -27,6 +27,10 @@ namespace UnitySampleAssets.Effects
         // Update is called once per frame
         void Update()
         {
+            if (PauseMenuScript.isGamePaused)
+            {
+                return;
+            }
             if (slowTimeMode == true)
             {
                 Time.timeScale = 0.3f;
