@@ -51,7 +51,7 @@ public class LevelTests : SceneTest
         Assert.Equal(SimpleJoystick._initialStickPosition, SimpleJoystick._stickTransform.anchoredPosition);
     }
 
-    private static bool Talks(GameObject asset, string name = "Talk")
+    private static bool AnimatorBool(GameObject asset, string name = "Talk")
     {
         return asset.GetComponent<Animator>().GetBool(name);
     }
@@ -202,7 +202,7 @@ public class LevelTests : SceneTest
             Scenes.Enter(level.Player.gameObject, trigger);
         Assert.All(hidden, i => Assert.False(assets[i].activeSelf));
         Assert.All(shown, i => Assert.True(assets[i].activeSelf));
-        Assert.Equal(trigger == "Kitchen", Talks(assets[1], "Foodidle"));
+        Assert.Equal(trigger == "Kitchen", AnimatorBool(assets[1], "Foodidle"));
     }
 
     [Fact]
@@ -218,7 +218,7 @@ public class LevelTests : SceneTest
         AssertThreeQuestionsAsked(level);
         Assert.Equal(new[] { false, true }, Player(level));
         Assert.Equal(new[] { false, true, true, true }, Shown(assets[4], assets[5], assets[6], assets[7]));
-        Assert.True(Talks(assets[2], "Idle"));
+        Assert.True(AnimatorBool(assets[2], "Idle"));
     }
 
     [Fact]
@@ -232,7 +232,7 @@ public class LevelTests : SceneTest
         Scenes.Enter(level.Player.gameObject, "Reception");
         AssertJoystickRecentred();
         Assert.False(level.Gameplay.GameButtons.activeSelf);
-        Assert.True(Talks(assets[0]) && Talks(assets[1]));
+        Assert.True(AnimatorBool(assets[0]) && AnimatorBool(assets[1]));
         Assert.Equal(Only(3, 0), Questions(level));
         Host.Wait(5.1f);
         Assert.Equal(Only(3, 1), Questions(level));
@@ -241,7 +241,7 @@ public class LevelTests : SceneTest
         Assert.False(assets[2].activeSelf);
         Host.Wait(3.5f);
         Assert.Equal(Only(3), Questions(level));
-        Assert.False(Talks(assets[0]) || Talks(assets[1]));
+        Assert.False(AnimatorBool(assets[0]) || AnimatorBool(assets[1]));
         Assert.Equal(new[] { true, true }, Shown(assets[3], level.Gameplay.GameButtons));
     }
 
@@ -258,7 +258,7 @@ public class LevelTests : SceneTest
         Assert.Equal(new[] { true, false, true }, Shown(assets[14], assets[13], assets[6]));
         Assert.All(new[] { assets[4], assets[5] }, walker =>
         {
-            Assert.True(Talks(walker, "Walk"));
+            Assert.True(AnimatorBool(walker, "Walk"));
             Assert.True(walker.GetComponent<SWS.splineMove>().enabled);
         });
         Host.Wait(17.6f);
@@ -280,11 +280,11 @@ public class LevelTests : SceneTest
         AssertJoystickRecentred();
         Assert.Equal(new[] { true, false }, Player(level));
         Assert.Equal(new[] { true, true, true, true, false, false, false }, Shown(assets[7], assets[8], assets[9], assets[10], assets[11], assets[12], assets[13]));
-        Assert.True(Talks(assets[8]) && Talks(assets[10]));
+        Assert.True(AnimatorBool(assets[8]) && AnimatorBool(assets[10]));
         AssertThreeQuestionsAsked(level);
         Assert.Equal(new[] { false, true }, Player(level));
         Assert.Equal(new[] { true, false }, Shown(assets[13], assets[8]));
-        Assert.True(Talks(assets[10], "Idle"));
+        Assert.True(AnimatorBool(assets[10], "Idle"));
     }
 
     [Fact]
