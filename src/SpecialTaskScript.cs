@@ -274,7 +274,7 @@ public class SpecialTaskScript : MonoBehaviour
     }
     /// <summary>
     /// i runs from 0 to 1 over t seconds. With t = 1.5 and a start alpha of 0, alpha passes 0.9
-    /// after about 1.35 s, and every later frame starts another fadeOut.
+    /// after about 1.35 s; the fade-in then ends and one fadeOut takes over.
     /// </summary>
     private IEnumerator fadeIn(float aValue, float t, Image img)
     {
@@ -288,6 +288,7 @@ public class SpecialTaskScript : MonoBehaviour
             if (img.color.a > 0.9)
             {
                 StartCoroutine(fadeOut(0f, 10f, ListOfAssets[7].GetComponent<Image>()));
+                yield break;
             }
             yield return null;
         }

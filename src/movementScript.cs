@@ -24,10 +24,10 @@ public class movementScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Axis gains are 2 sideways, 10 vertical and 30 forward. Time.deltaTime is applied here
-        // and again at Move. With speed 30 and a 0.02 s frame, full forward moves
-        // 1*0.02*30*30*0.02 = 0.36 units.
-        moveDir = new Vector3(Steer * Time.deltaTime * 2f, Up * Time.deltaTime * 10f, forwardMov * Time.deltaTime * 30f);
+        // Axis gains are 2 sideways, 10 vertical and 30 forward, in units per second times speed;
+        // Time.deltaTime is applied once, at Move. With speed 30, full forward moves 30*30 = 900
+        // units a second at any frame rate.
+        moveDir = new Vector3(Steer * 2f, Up * 10f, forwardMov * 30f);
 
         // Converts local to world axes, so forward follows the helicopter's current yaw.
         moveDir = transform.TransformDirection(moveDir);

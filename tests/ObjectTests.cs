@@ -60,6 +60,16 @@ public class ObjectTests : SceneTest
         helicopter.Stir(-1);
         Assert.Equal(new[] { false, true, false }, Flags(model));
 
+        // The same game time covers the same distance at half the frame time.
+        helicopter.Stir(0);
+        start = helicopter.transform.position;
+        Host.Wait(0.2f);
+        float distance = helicopter.transform.position.z - start.z;
+        Time.timeScale = 0.5f;
+        start = helicopter.transform.position;
+        Host.Wait(0.4f);
+        Assert.Equal(distance, helicopter.transform.position.z - start.z, 0.01f);
+
         Scenes.Enter(helicopter.gameObject, "Ground");
         Host.Wait(2);
         Assert.Equal(0, rotor.speed);

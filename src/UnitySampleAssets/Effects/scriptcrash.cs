@@ -33,7 +33,7 @@ namespace UnitySampleAssets.Effects
             }
             if (slowTimeMode == true)
             {
-                Time.timeScale = 0.3f;
+                Time.timeScale = slowTime;
             }
             else
             {
@@ -49,7 +49,8 @@ namespace UnitySampleAssets.Effects
                 {
                     // Detaching each child and giving it a Rigidbody lets the parts fall loose.
                     t.transform.parent = null;
-                    t.gameObject.AddComponent<Rigidbody>();
+                    if (t.GetComponent<Rigidbody>() == null)
+                        t.gameObject.AddComponent<Rigidbody>();
                 }
                 particles.SetActive(true);
                 particles1.SetActive(true);
