@@ -20,22 +20,21 @@ public class LevelSelectionScript : MonoBehaviour
         Time.timeScale = 1;//timescale
         // totalLevels is the count of unlocked levels, default 1, so the first level is always
         // open.
-        int a = PlayerPrefs.GetInt("totalLevels", 1);
-        print("TotalLevels" + a);
+        int totalLevels = PlayerPrefs.GetInt("totalLevels", 1);
+        print("TotalLevels" + totalLevels);
         for (int i = 0; i < 10; i++)
         {
             locks[i].SetActive(true);
         }
         // Index locks[i] for i below totalLevels, so totalLevels above 10 goes past the array.
-        for (int i = 0; i < a; i++)
+        for (int i = 0; i < totalLevels; i++)
         {
             locks[i].SetActive(false);
         }
 
-        int b = PlayerPrefs.GetInt("totalLevels", 1);
         int currentlvl = PlayerPrefs.GetInt("CurrentLevel", 1);
         // Play is shown only when the chosen level is unlocked.
-        if (currentlvl <= b)
+        if (currentlvl <= totalLevels)
         {
             playbtn.SetActive(true);
 
@@ -59,10 +58,10 @@ public class LevelSelectionScript : MonoBehaviour
         
        
         // CurrentLevel is 1-based; level 3 highlights index 2.
-        int currentlvl1 = currentlvl - 1;
-        print("lvl" + currentlvl1);
-        LVL[currentlvl1].gameObject.SetActive(true);
-        BackLvls[currentlvl1].gameObject.SetActive(true);
+        int levelIndex = currentlvl - 1;
+        print("lvl" + levelIndex);
+        LVL[levelIndex].gameObject.SetActive(true);
+        BackLvls[levelIndex].gameObject.SetActive(true);
 
 
 
@@ -76,9 +75,9 @@ public class LevelSelectionScript : MonoBehaviour
     {
         GameObject.Find("buttonclick").GetComponent<AudioSource>().Play();
         PlayerPrefs.SetInt("CurrentLevel", (level + 1));
-        int a = PlayerPrefs.GetInt("totalLevels", 1);
-        int b = PlayerPrefs.GetInt("CurrentLevel", 1);
-        if (b <= a)
+        int totalLevels = PlayerPrefs.GetInt("totalLevels", 1);
+        int currentLevel = PlayerPrefs.GetInt("CurrentLevel", 1);
+        if (currentLevel <= totalLevels)
         {
             playbtn.SetActive(true);
 
@@ -98,10 +97,10 @@ public class LevelSelectionScript : MonoBehaviour
             LVL[i].SetActive(false);
         }
 
-        int currentlvl1 = b - 1;
-        print("lvl1" + "   " + currentlvl1);   
-        LVL[currentlvl1].gameObject.SetActive(true);
-        BackLvls[currentlvl1].gameObject.SetActive(true);
+        int levelIndex = currentLevel - 1;
+        print("lvl1" + "   " + levelIndex);   
+        LVL[levelIndex].gameObject.SetActive(true);
+        BackLvls[levelIndex].gameObject.SetActive(true);
 
     }
 

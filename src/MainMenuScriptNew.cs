@@ -36,16 +36,16 @@ public class MainMenuScriptNew : MonoBehaviour
 
         // Counter of menu visits starting at 1; the rate prompt shows on every third visit (3, 6,
         // 9...) until AlreadyRated is 1.
-        int a = PlayerPrefs.GetInt("ShowRateDialog", 1);
-        int b = PlayerPrefs.GetInt("AlreadyRated");
-        if (b == 0 && a % 3 == 0)
+        int menuVisits = PlayerPrefs.GetInt("ShowRateDialog", 1);
+        int alreadyRated = PlayerPrefs.GetInt("AlreadyRated");
+        if (alreadyRated == 0 && menuVisits % 3 == 0)
         {
             ShowRateDialog();
         }
 
         // Incremented after the check, so the first visit reads 1 and shows no prompt.
-        a++;
-        PlayerPrefs.SetInt("ShowRateDialog", a);
+        menuVisits++;
+        PlayerPrefs.SetInt("ShowRateDialog", menuVisits);
 
     }
 

@@ -12,9 +12,9 @@ public class SceneManagetScript : MonoBehaviour
     void Start()
     {
         // Every layout is hidden first so that only the selected level stays active.
-        foreach (GameObject a in levels)
+        foreach (GameObject layout in levels)
         {
-            a.SetActive(false);
+            layout.SetActive(false);
         }
         // Falls back to level 1 when no "CurrentLevel" key has been saved yet.
         int level = PlayerPrefs.GetInt("CurrentLevel", 1);
