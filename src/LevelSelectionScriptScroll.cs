@@ -14,7 +14,6 @@ public class LevelSelectionScriptScroll : MonoBehaviour
     void Start()
     {
         Time.timeScale = 1;//timescale
-        int a = PlayerPrefs.GetInt("totalLevels", 1);
   
 
      

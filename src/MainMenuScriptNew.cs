@@ -20,7 +20,7 @@ public class MainMenuScriptNew : MonoBehaviour
     /// </summary>
     private void Awake()
     {
-        GameObject go = Instantiate(Resources.Load("Sheikh City", typeof(GameObject))) as GameObject;
+        Instantiate(Resources.Load("Sheikh City", typeof(GameObject)));
     }
 
     void Start()

@@ -144,7 +144,7 @@ public class SpecialTaskScript : MonoBehaviour
         }
         else if(othr.gameObject.tag == "Table" && gameObject.tag == "ThirdPerson")
         {
-            ((ListOfAssets[0].transform.GetChild(0))).gameObject.SetActive(false);
+            ListOfAssets[0].transform.GetChild(0).gameObject.SetActive(false);
             ListOfAssets[0].GetComponent<Rigidbody>().isKinematic = true;
             ListOfAssets[1].SetActive(true);
             Invoke("ThirdpersonActive", 5.8f);
@@ -182,7 +182,7 @@ public class SpecialTaskScript : MonoBehaviour
     /// </summary>
     void ThirdpersonActive()
     {
-        (ListOfAssets[0].transform.GetChild(0)).gameObject.SetActive(true);
+        ListOfAssets[0].transform.GetChild(0).gameObject.SetActive(true);
         ListOfAssets[0].GetComponent<Rigidbody>().isKinematic = false;
         ListOfAssets[1].SetActive(false);
     }
