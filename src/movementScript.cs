@@ -52,11 +52,11 @@ public class movementScript : MonoBehaviour
     /// Only -1, 0 and 1 change the animator and turn flags. Any other value still sets Steer and
     /// drifts sideways. On the ground, steering is forced to zero.
     /// </summary>
-    public void Stir(float left) //poziva se sa posebne skripte CapsuleMoveHelicopter
+    public void Stir(float steer) //poziva se sa posebne skripte CapsuleMoveHelicopter
     {
         if (!isGrounded)
         {
-            Steer = left;
+            Steer = steer;
             // Also clears For, so the forward tilt stops while turning.
             if (Steer == 1)
             {
