@@ -10,10 +10,6 @@ namespace UnityStandardAssets.Water
     [RequireComponent(typeof(WaterBase))]
     public class Displace : MonoBehaviour
     {
-        public Displace()
-        {
-        }
-
         /// <summary>
         /// Sets the keywords to match the starting state. A component that is never enabled gets no
         /// OnDisable call, so OFF would otherwise never be set.

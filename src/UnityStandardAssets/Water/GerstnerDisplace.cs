@@ -6,15 +6,12 @@ namespace UnityStandardAssets.Water
     // no-displacement mode in areas too distant to the ocean surface to 
     // see any surface detail, for better performance
 
+    /// <summary>
+    /// Adds no behaviour; keyword switching comes entirely from Displace.
+    /// </summary>
     [ExecuteInEditMode]
     [RequireComponent(typeof(WaterBase))]
     public class GerstnerDisplace : Displace
     {
-        /// <summary>
-        /// Adds no behaviour; keyword switching comes entirely from Displace.
-        /// </summary>
-        public GerstnerDisplace()
-        {
-        }
     }
 }
