@@ -32,9 +32,9 @@ public class LevelSelectionScript : MonoBehaviour
             locks[i].SetActive(false);
         }
 
-        int currentlvl = PlayerPrefs.GetInt("CurrentLevel", 1);
+        int currentLevel = PlayerPrefs.GetInt("CurrentLevel", 1);
         // Play is shown only when the chosen level is unlocked.
-        if (currentlvl <= totalLevels)
+        if (currentLevel <= totalLevels)
         {
             playbtn.SetActive(true);
 
@@ -58,7 +58,7 @@ public class LevelSelectionScript : MonoBehaviour
         
        
         // CurrentLevel is 1-based; level 3 highlights index 2.
-        int levelIndex = currentlvl - 1;
+        int levelIndex = currentLevel - 1;
         print("lvl" + levelIndex);
         LVL[levelIndex].gameObject.SetActive(true);
         BackLvls[levelIndex].gameObject.SetActive(true);
